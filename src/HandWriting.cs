@@ -148,15 +148,17 @@ namespace DallaZo
                 // Release memory
                 ia.Abort();
                 ia.Dispose();
+                ink.Dispose();
 
                 return (output);
             }
             else
             {
-                // The analyzer is released on both paths before the result is built, but the Ink
-                // object is never disposed.
+                // The analyzer and the Ink object are released on both paths before the result is
+                // built.
                 ia.Abort();
                 ia.Dispose();
+                ink.Dispose();
                 
 
 
