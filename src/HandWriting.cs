@@ -24,15 +24,15 @@ namespace DallaZo
             // this check also changes the recognition language even when it returns false.
             myID = Lang.LCID;
             // Make sure that at least one recognizer exists on the machine
-            Recognizers recognizers1 = new Recognizers();
-            if (recognizers1.Count > 0)
+            Recognizers recognizers = new Recognizers();
+            if (recognizers.Count > 0)
 
             {
                 // For all recognizers we look for the requested language and try to make a small Ink object.
                 // If the language is supported and the Ink object can be made then we have a working recognizer.
 
                 int i = 0;
-                foreach (Recognizer re in recognizers1)
+                foreach (Recognizer re in recognizers)
                 {
                     
                     // An exception while reading one recognizer's languages is logged and the loop
@@ -46,8 +46,8 @@ namespace DallaZo
                                 try
                                 {
                                     // Make ink and Delete it 
-                                    Ink ink1 = new Ink();
-                                    ink1.Dispose();
+                                    Ink ink = new Ink();
+                                    ink.Dispose();
                                     // Returns at the first recognizer that lists the language, so
                                     // later recognizers are never examined.
                                     return (true);
