@@ -31,7 +31,6 @@ namespace DallaZo
                 // For all recognizers we look for the requested language and try to make a small Ink object.
                 // If the language is supported and the Ink object can be made then we have a working recognizer.
 
-                int i = 0;
                 foreach (Recognizer re in recognizers)
                 {
                     
@@ -64,7 +63,6 @@ namespace DallaZo
                         String ErrMsg = "Error HW:1110: " + e.ToString();
                         Trace.WriteLine(ErrMsg, false);
                     }
-                    i++;
                 }
                 return false;
             }
