@@ -15,14 +15,14 @@ namespace DallaZo
         // -------------------------------------------------------------------------------------------------------
         //			  Utilities to check whether it is possible to recognize in a certain language
 
-        private int myID = 1033;
+        private int languageId = 1033;
 
 
         public bool DoesRecognizerExist(CultureInfo Lang)
         {
             // The language is remembered as an LCID, and later calls to ReadFromPoints use it, so
             // this check also changes the recognition language even when it returns false.
-            myID = Lang.LCID;
+            languageId = Lang.LCID;
             // Make sure that at least one recognizer exists on the machine
             Recognizers recognizers = new Recognizers();
             if (recognizers.Count > 0)
@@ -40,7 +40,7 @@ namespace DallaZo
                     {
                         foreach (short lang in re.Languages)
                         {
-                            if (lang == myID)
+                            if (lang == languageId)
                             {
                                 try
                                 {
@@ -109,7 +109,7 @@ namespace DallaZo
             ia.AddStrokes(ink.Strokes);
             // Uses the LCID stored by the last DoesRecognizerExist call, or 1033 if it was never
             // called.
-            ia.SetStrokesLanguageId(ink.Strokes, myID);
+            ia.SetStrokesLanguageId(ink.Strokes, languageId);
 
             // Analyze
             AnalysisStatus a = ia.Analyze();
